@@ -32,7 +32,8 @@ namespace UniverseReport
 		MouseOver = 2,
 		MouseDown = 3,
 		Disable = 4,
-        Default = 5
+        Default = 5,
+		Focused = 6
 	};
 	#endregion
 }

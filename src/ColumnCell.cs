@@ -7,7 +7,7 @@ using System.Design;
 namespace UniverseReport
 {
   [Serializable]
-  [TypeConverterAttribute(typeof(ColumnCellConverter))]
+  [TypeConverterAttribute(typeof(CellConverter))]
 
   public class ColumnCell : Cell
   {

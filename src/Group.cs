@@ -12,7 +12,7 @@ namespace UniverseReport
   /// be serializable too.
   /// </summary>
   [Serializable]
-  [TypeConverterAttribute(typeof(ColumnCellConverter))]
+  [TypeConverterAttribute(typeof(CellConverter))]
   public class Group
   {
     #region private fields

@@ -16,7 +16,7 @@ namespace UniverseReport
 	/// <summary>
 	/// A RowCell on the Report
 	/// </summary>
-	[Serializable][TypeConverter(typeof(HeaderTypeConverter))]
+	[Serializable][TypeConverter(typeof(RowCellConverter))]
 	public class RowCell
 	{
 		private int height;
@@ -320,7 +320,7 @@ namespace UniverseReport
 		/// <summary>
 		/// Sets how the text in the cell will be aligned inside the cell e.g. align text left or right or center.
 		/// </summary>
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content),TypeConverter(typeof(HeaderTypeConverter))]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content),TypeConverter(typeof(RowCellConverter))]
 		public CellFormat CellFormat
 		{
 			set
