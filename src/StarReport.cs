@@ -1944,6 +1944,7 @@ namespace UniverseReport
 			catch(System.Exception ex)
 			{
 				MessageBox.Show(ex.Message, "Report Error");
+				recordIndex = table.DefaultView.Count;
 			}
 			Debug.WriteLine("END Print Group Num Lines:" + numLines);
 			return recordIndex;
@@ -2298,7 +2299,7 @@ namespace UniverseReport
 					int x2 = 0;
 					int y1 = yPos;
 
-					if(report.Settings.ColorAlternateRows && lineIndex%2 == 1)
+					if(report.Settings.ColorAlternateRows && recordIndex%2 == 1)
 					{
 						myBrush.Color = report.Settings.AlternateRowColor;
 						g.FillRectangle(myBrush, leftMargin, yPos, marginBounds_Width, maxNumLines * report.Settings.HeaderFont.Height);
@@ -2333,7 +2334,7 @@ namespace UniverseReport
 											string line = string.Empty;
 											foreach(string s in cellInfo.MappedColumns)
 											{
-												line += row2[s].ToString();
+												line += (line == string.Empty ? string.Empty : cellInfo.ColumnSeparatorString) + row2[s].ToString();
 											}
 											cellInfo.RowCell.Text = line;
 											break;
@@ -2426,6 +2427,7 @@ namespace UniverseReport
 			catch(System.Exception ex)
 			{
 				MessageBox.Show("Details:\n\n" + ex.Message, "Report Error");
+				recordIndex = table.DefaultView.Count;
 			}
 			return recordIndex;
 		}
@@ -2732,6 +2734,7 @@ namespace UniverseReport
 			catch(System.Exception ex)
 			{
 				MessageBox.Show(ex.Message, "Report Error");
+				recordIndex = table.DefaultView.Count;
 			}
 			Debug.WriteLine("END Print Group Num Lines:" + numLines);
 			return recordIndex;
@@ -2766,7 +2769,7 @@ namespace UniverseReport
 				int x2 = 0;
 				int y1 = yPos;
 
-				if(report.Settings.ColorAlternateRows && lineIndex%2 == 1)
+				if(report.Settings.ColorAlternateRows && recordIndex%2 == 1)
 				{
 					myBrush.Color = report.Settings.AlternateRowColor;
 					e.Graphics.FillRectangle(myBrush, left,yPos, e.MarginBounds.Width, maxNumLines * report.Settings.HeaderFont.Height);
@@ -2803,7 +2806,7 @@ namespace UniverseReport
 										string line = string.Empty;
 										foreach(string s in cellInfo.MappedColumns)
 										{
-											line += row2[s].ToString();
+											line += (line == string.Empty ? string.Empty : cellInfo.ColumnSeparatorString) + row2[s].ToString();
 										}
 										cellInfo.RowCell.Text = line;
 										break;
@@ -2897,6 +2900,7 @@ namespace UniverseReport
 			catch(System.Exception ex)
 			{
 				MessageBox.Show("Details:\n\n" + ex.Message, "Report Error");
+				recordIndex = table.DefaultView.Count;
 			}
 			return recordIndex;
 		}
