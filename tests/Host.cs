@@ -54,10 +54,16 @@ namespace UniverseReport.Tests
 				}
 				else
 				{
-					if (OnWindow != null)
-						OnWindow(window);
-					if (window.Visible)
-						window.Close();
+					// Answered after this tick, so that the windows it opens are watched in turn.
+					window.BeginInvoke(new Action(() =>
+					{
+						if (OnWindow != null)
+							OnWindow(window);
+						if (window.Visible)
+							window.Close();
+						seen.Remove(window);
+					}));
+					continue;
 				}
 				seen.Remove(window);
 			}
