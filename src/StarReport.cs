@@ -1498,6 +1498,10 @@ namespace UniverseReport
 			
 			if(report.Settings.ReportType == ReportType.FreeForm)
 			{
+				PictureBox freeFormPage = new PictureBox();
+				freeFormPage.Size = new Size(width, height);
+				freeFormPage.Image = (Image)bmp;
+				display.PageImages.Add(freeFormPage);
 				return PrintFreeForm2(table, numLines, recordIndex, yPos, g);
 			}
 
