@@ -32,8 +32,8 @@ namespace UniverseReport
 		private Font summaryLineFont = new Font("Tahoma",8.25f, FontStyle.Bold);
 
 		/// <summary>
-		/// Pen and SolidBrush are not serializable, so these fields are skipped; after
-		/// deserialization they are null, because field initialisers do not run then.
+		/// Pen and SolidBrush are not serializable, so these fields are skipped; field initialisers
+		/// do not run on deserialization, so StarReport.LoadLayout assigns all three again.
 		/// </summary>
 		[NonSerialized]
 		private Pen summaryLinePen = new Pen(Color.Black,1.0f);
@@ -119,8 +119,8 @@ namespace UniverseReport
 		}
 
 		/// <summary>
-		/// Starts as a black pen of width 1, but the field is not serialized, so on a deserialized
-		/// instance this returns null until a pen is assigned.
+		/// Starts as a black pen of width 1; the field is not serialized, so StarReport.LoadLayout
+		/// gives a loaded layout a new one.
 		/// </summary>
 		public Pen SummaryLinePen
 		{

@@ -1228,6 +1228,9 @@ namespace UniverseReport
 		{
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 			report = (Report)formatter.Deserialize(stream);
+			report.Settings.SummaryLinePen = new Pen(Color.Black,1.0f);
+			report.Settings.MyBrush = myBrush;
+			report.Settings.LinePen = linePen;
 		}
 		#endregion
 

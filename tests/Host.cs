@@ -1,8 +1,9 @@
 /*
  * A form with a StarReport docked in it, as a host program has it, and a watcher that answers the
- * windows the report opens: a message box is noted (caption: text) and closed, or answered Yes when
- * AnswerYes is set; any other window goes to OnWindow, and is closed after it if still open.
- * The watcher is a WinForms timer, so it runs inside the modal loops of those windows.
+ * windows the report opens: a message box is noted (caption: text) and closed, or answered Yes
+ * when AnswerYes is set; any other window but the host's goes to OnWindow, and is closed after it if
+ * still open. The watcher is a WinForms timer, so it runs inside the modal loops of those windows;
+ * it watches every window, so one host is open at a time.
  */
 using System;
 using System.Collections.Generic;
