@@ -2423,7 +2423,7 @@ namespace UniverseReport
 					}
 					recordIndex++;
 					if(report.Settings.OutlineTable &&
-						(lineIndex == numLines || recordIndex == table.Rows.Count))
+						(lineIndex == numLines || recordIndex == count))
 					{
 						g.DrawLine(linePen, leftMargin, tempYPos, leftMargin, yPos);
 						g.DrawLine(linePen, right, tempYPos, right, yPos);
@@ -2896,7 +2896,7 @@ namespace UniverseReport
 				}
 				recordIndex++;
 				if(report.Settings.OutlineTable && 
-					(lineIndex == numLines || recordIndex == table.Rows.Count))
+					(lineIndex == numLines || recordIndex == count))
 				{					
 					e.Graphics.DrawLine(linePen, left, tempYPos, left, yPos);
 					e.Graphics.DrawLine(linePen, right, tempYPos, right, yPos);

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -75,6 +76,8 @@ namespace UniverseReport.Tests
 				Assert.Equal(6, GeneralListTests.Totals(count).GetCount() - before);
 				Assert.Equal("3", ((ColumnCell)host.Report.Report.Data.ColumnCellCollection[1]).RowCellInfoCollection[0].RowCell.Text);
 				Assert.Equal("Quantity DESC", table.DefaultView.Sort);
+				// The table's outline runs down the left margin beside the six rows.
+				Assert.True(Host.Ink(host.Pages[0], new Rectangle(47, 150, 3, 100)) > 100);
 			}
 		}
 

@@ -25,31 +25,32 @@ namespace UniverseReport.Tests
 			return Host.Orders(80);
 		}
 
-		/// <summary>The number of pages of the PDF file the printer stand-in writes next.</summary>
-		private static int NextPdfPages(string[] before)
-		{
-			string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-			Stopwatch clock = Stopwatch.StartNew();
-			while (clock.Elapsed < TimeSpan.FromSeconds(60))
-			{
-				string pdf = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).FirstOrDefault() : null;
-				if (pdf != null)
-				{
-					Thread.Sleep(1000);
-					Process info = Process.Start(new ProcessStartInfo("pdfinfo", "\"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
-					string output = info.StandardOutput.ReadToEnd();
-					info.WaitForExit();
-					return int.Parse(output.Split('\n').Single(l => l.StartsWith("Pages:")).Substring(6).Trim());
-				}
-				Thread.Sleep(250);
-			}
-			throw new TimeoutException("no PDF in " + folder);
-		}
+		/// <summary>Where the printer stand-in writes its PDF files.</summary>
+		private static readonly string PdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
 
 		private static string[] Pdfs()
 		{
-			string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-			return Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+			return Directory.Exists(PdfFolder) ? Directory.GetFiles(PdfFolder, "*.pdf") : new string[0];
+		}
+
+		/// <summary>The number of pages of the PDF file the printer stand-in writes next.</summary>
+		private static int NextPdfPages(string[] before)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			while (clock.Elapsed < TimeSpan.FromSeconds(60))
+			{
+				Thread.Sleep(500);
+				string pdf = Pdfs().Except(before).FirstOrDefault();
+				if (pdf == null)
+					continue;
+				// Read again until the file is whole.
+				Process info = Process.Start(new ProcessStartInfo("pdfinfo", "\"" + pdf + "\"") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false });
+				string pages = info.StandardOutput.ReadToEnd().Split('\n').FirstOrDefault(l => l.StartsWith("Pages:"));
+				info.WaitForExit();
+				if (info.ExitCode == 0 && pages != null)
+					return int.Parse(pages.Substring(6).Trim());
+			}
+			throw new TimeoutException("no PDF in " + PdfFolder);
 		}
 
 		[Theory]
