@@ -52,6 +52,7 @@ namespace UniverseReport.Tests
 						yes.PerformClick();
 					else
 						window.Close();
+					seen.Remove(window);
 				}
 				else
 				{
@@ -64,15 +65,13 @@ namespace UniverseReport.Tests
 							window.Close();
 						seen.Remove(window);
 					}));
-					continue;
 				}
-				seen.Remove(window);
 			}
 		}
 
 		public T Find<T>(string name) where T : Control
 		{
-			return (T)Report.Controls.Find(name, true)[0];
+			return Find<T>(Report, name);
 		}
 
 		public static T Find<T>(Control parent, string name) where T : Control
