@@ -1343,7 +1343,9 @@ namespace UniverseReport
 						if(currentTable != null)currentTable.DefaultView.RowFilter = string.Empty;
 					}
 				}
+				nePages.Value = nePages.Minimum;
 				display.ShowPage(0);
+				UpdateStatusbar();
 			}
 			catch(System.Exception ex)
 			{
@@ -1505,6 +1507,8 @@ namespace UniverseReport
 				freeFormPage.Size = new Size(width, height);
 				freeFormPage.Image = (Image)bmp;
 				display.PageImages.Add(freeFormPage);
+				numPages = 1;
+				AddPageButtons(this.numPages, bmp);
 				return PrintFreeForm2(table, numLines, recordIndex, yPos, g);
 			}
 
@@ -1516,6 +1520,8 @@ namespace UniverseReport
 				p.Size = new Size(width, height);
 				p.Image = (Image)bmp;
 				display.PageImages.Add(p);
+				numPages = 1;
+				AddPageButtons(this.numPages, bmp);
 				return 0;
 			}
 			Debug.WriteLine("Number of Lines:" + numLines.ToString());

@@ -1,3 +1,5 @@
+using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -71,6 +73,50 @@ namespace UniverseReport.Tests
 				host.Find<Button>("btnLast").PerformClick();
 				Assert.Equal(1, host.Find<NumericUpDown>("nePages").Value);
 				Assert.Equal(0, Shown(host));
+			}
+		}
+
+		[Fact]
+		public void EachNewReportStartsAtPageOneAndCountsTheDisplayedPages()
+		{
+			using (Host host = new Host())
+			{
+				StatusBar status = host.Find<StatusBar>("sb");
+				Button next = host.Find<Button>("btnNextPage");
+				for (int report = 0; report < 2; report++)
+				{
+					// A list of three pages, shown at page 2, then made again.
+					host.Report.Reset();
+					host.Report.Report.Data.ColumnCellCollection.Add(Host.Column("Customer", new RowCellInfo("Customer")));
+					host.Report.GenerateReport(Host.Orders(80), PrintPageDisplay.PREVIEW);
+					next.PerformClick();
+					host.Report.GenerateReport(Host.Orders(80), PrintPageDisplay.PREVIEW);
+					Assert.Equal(0, Shown(host));
+					Assert.Equal(1, host.Find<NumericUpDown>("nePages").Value);
+					Assert.Equal("Current Page No.: 1", status.Panels[0].Text);
+					next.PerformClick();
+					Assert.Equal(1, Shown(host));
+					if (report == 1)
+						host.Find<Button>("btnFirst").PerformClick();
+
+					// Then a free-form page from page 2, or a view with no row from page 1: one page,
+					// and no page buttons.
+					DataTable none = Host.Orders(5);
+					none.DefaultView.RowFilter = "Quantity > 100";
+					if (report == 0)
+					{
+						host.Report.Report.Settings.ReportType = ReportType.FreeForm;
+						host.Report.Report.Data.Rectangles.Add(new ReportRectangle(2, 2, 4, 3, Color.Black, 1));
+					}
+					host.Report.GenerateReport(report == 0 ? null : none, PrintPageDisplay.PREVIEW);
+					Assert.Single(host.Pages);
+					Assert.Equal("Current Page No.: 1", status.Panels[0].Text);
+					Assert.Equal("Total Pages: 1", status.Panels[1].Text);
+					Assert.False(host.Find<Panel>("pnlPage").Visible);
+					next.PerformClick();
+					host.Find<Button>("btnLast").PerformClick();
+					Assert.Equal(0, Shown(host));
+				}
 			}
 		}
 	}
