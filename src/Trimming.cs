@@ -6,14 +6,14 @@ namespace UniverseReport
     public enum Trimming
     {
         /// <summary>
-        /// Implicit numbering follows declaration order, so Character is the zero default.
+        /// Explicit values match the StringTrimming member of the same name, which the report casts to.
         /// </summary>
-        Character,
-        EllipsisCharacter,
-        EllipsisPath,
-        EllipsisWord,
-        None,
-        Word
+        Character=1,
+        EllipsisCharacter=3,
+        EllipsisPath=5,
+        EllipsisWord=4,
+        None=0,
+        Word=2
         
     }
 }

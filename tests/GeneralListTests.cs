@@ -140,5 +140,55 @@ namespace UniverseReport.Tests
 				Assert.Single(host.Pages);
 			}
 		}
+
+		[Fact]
+		public void EachCellTrimmingDrawsTheStringTrimmingOfItsName()
+		{
+			using (Host host = new Host())
+			{
+				ReportSettings settings = host.Report.Report.Settings;
+				settings.PrintHeading = PrintHeading.No;
+				settings.ReportDate = PrintReportDateLocation.None;
+				settings.PrintRowSeparator = false;
+				settings.OutlineTable = false;
+				DataTable table = new DataTable();
+				table.Columns.Add("Text");
+				table.Rows.Add("Averylongword second third");
+				Trimming[] trimmings = (Trimming[])Enum.GetValues(typeof(Trimming));
+				RowCellInfo[] cells = new RowCellInfo[trimmings.Length];
+				for (int i = 0; i < trimmings.Length; i++)
+				{
+					cells[i] = new RowCellInfo("Text", 60);
+					// Character is left as the default.
+					if (trimmings[i] != Trimming.Character)
+						cells[i].RowCell.CellFormat.Trimming = trimmings[i];
+					ColumnCell column = new ColumnCell(trimmings[i].ToString(), 100);
+					column.RowCellInfoCollection.Add(cells[i]);
+					host.Report.Report.Data.ColumnCellCollection.Add(column);
+				}
+				host.Report.GenerateReport(table, PrintPageDisplay.PREVIEW);
+				Bitmap page = Assert.Single(host.Pages);
+
+				// The first row lies below the blank line and the column titles, whose lower line covers its top two pixels.
+				int height = settings.HeaderFont.Height;
+				for (int i = 0; i < trimmings.Length; i++)
+				{
+					Rectangle cell = new Rectangle(48 + i * 100, 2 * height, 60, height);
+					Bitmap expected = new Bitmap(page.Width, page.Height);
+					using (Graphics g = Graphics.FromImage(expected))
+					using (StringFormat format = new StringFormat())
+					using (Brush brush = new SolidBrush(cells[i].RowCell.ForeColor))
+					{
+						g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+						g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+						format.Trimming = (StringTrimming)Enum.Parse(typeof(StringTrimming), trimmings[i].ToString());
+						g.DrawString(" " + table.Rows[0][0], cells[i].RowCell.Font, brush, cell, format);
+					}
+					for (int x = cell.Left + 1; x < cell.Right - 1; x++)
+						for (int y = cell.Top + 2; y < cell.Bottom - 1; y++)
+							Assert.True(expected.GetPixel(x, y) == page.GetPixel(x, y), trimmings[i] + " at " + x + "," + y);
+				}
+			}
+		}
 	}
 }
