@@ -73,7 +73,7 @@ namespace UniverseReport
         width = value;
       }
     }
-    [DefaultValue(19)]
+    [DefaultValue(10)]
     public int Height
     {
       get
@@ -85,7 +85,7 @@ namespace UniverseReport
         height = value;
       }
     }
-    [DefaultValue(typeof(Font), "Tahoma,8.25f")]
+    [DefaultValue(typeof(Font), "Tahoma, 8.25pt, style=Bold")]
     public Font Font
     {
       get

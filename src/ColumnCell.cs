@@ -159,7 +159,7 @@ namespace UniverseReport
         printSeparator = value;
       }
     }
-    [DefaultValue(typeof(Color), "192,192,255")]
+    [DefaultValue(typeof(Color), "Gainsboro")]
     public Color BackgroundColor
     {
       get

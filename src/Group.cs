@@ -35,7 +35,7 @@ namespace UniverseReport
     #endregion
 
     #region public properties
-    [DefaultValue("Group")]
+    [DefaultValue("SubGroup")]
     public string Name
     {
       get

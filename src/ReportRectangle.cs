@@ -128,7 +128,7 @@ namespace UniverseReport
 	    /// <summary>
         /// Gets / Sets the x-coordinate of the upper-left corner of the rectangle. 
         /// </summary>
-		[DefaultValue(0)]
+		[DefaultValue(0f)]
         public float X
         {
             get
@@ -145,7 +145,7 @@ namespace UniverseReport
 	    /// <summary>
         /// Gets / Sets the y-coordinate of the upper-left corner of the rectangle. 
         /// </summary>
-		[DefaultValue(0)]
+		[DefaultValue(0f)]
         public float Y
         {
             get
@@ -160,7 +160,7 @@ namespace UniverseReport
 	    /// <summary>
         /// Gets / Sets the width of the rectangle. 
         /// </summary>
-		[DefaultValue(1)]
+		[DefaultValue(1f)]
         public float Width
         {
             get
@@ -178,7 +178,7 @@ namespace UniverseReport
 	    /// <summary>
         /// Gets / Sets the height of the rectangle. 
         /// </summary>
-		[DefaultValue(1)]
+		[DefaultValue(1f)]
         public float Height
         {
             get

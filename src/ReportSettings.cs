@@ -201,7 +201,7 @@ namespace UniverseReport
 		}
 
 		[Category("Summary")]
-		[DefaultValue("Min:")]
+		[DefaultValue("")]
 		public string TotalText
 		{
 			get{ return totalText;}
@@ -220,7 +220,7 @@ namespace UniverseReport
 		}
 
 		[Category("Appearance")]
-		[DefaultValue(false)]
+		[DefaultValue(0)]
 		public int GroupIndentSpace
 		{
 			get{ return groupIndentSpace;}
@@ -232,14 +232,14 @@ namespace UniverseReport
 		
 
 		[Category("Appearance")]
-		[DefaultValue(false)]
+		[DefaultValue(true)]
 		public bool OutlineTable
 		{
 			get{ return outlineTable;}
 			set{ outlineTable = value;}
 		}
 
-		[DefaultValue(typeof(Color), "White")]
+		[DefaultValue(typeof(Color), "192, 192, 255")]
 		[Category("Appearance")]
 		public Color AlternateRowColor
 		{
@@ -248,7 +248,7 @@ namespace UniverseReport
 		}
 
 		[Category("Appearance")]
-		[DefaultValue(typeof(Color), "White")]
+		[DefaultValue(typeof(Color), "Navy")]
 		public Color AlternateRowTextColor
 		{
 			get{ return alternateRowTextColor;}
@@ -272,7 +272,7 @@ namespace UniverseReport
 		}
 
 		[Category("Appearance")]
-		[DefaultValue(false)]
+		[DefaultValue(true)]
 		public bool PrintPageNumbers 
 		{
 			get{ return printPageNumbers;}
@@ -287,7 +287,7 @@ namespace UniverseReport
 			set { nullValue = value;}
 		}
 
-		[DefaultValue(false)]
+		[DefaultValue(true)]
 		[Category("Appearance")]
 		public bool PrintRowSeparator
 		{
@@ -304,7 +304,7 @@ namespace UniverseReport
 			set{ header = value;}
 		}
 
-		[DefaultValue(typeof(Font), "Tahoma,9.75f")]
+		[DefaultValue(typeof(Font), "Tahoma, 8.25pt")]
 		[Category("Appearance")]
 		public Font SubscriptFont 
 		{
@@ -314,7 +314,7 @@ namespace UniverseReport
 		}
 
 		[Category("Appearance")]
-		[DefaultValue(typeof(Font), "Tahoma,8.25f")]
+		[DefaultValue(typeof(Font), "Tahoma, 8.25pt, style=Bold")]
 		public Font SummaryLineFont 
 		{
 			get{ 
@@ -322,7 +322,7 @@ namespace UniverseReport
 			set{ summaryLineFont = value;}
 		}
 		
-		[DefaultValue(typeof(Font), "Tahoma,12")]
+		[DefaultValue(typeof(Font), "Tahoma, 11.75pt, style=Bold, Italic")]
 		[Category("Appearance")]
 		public Font ReportNameFont 
 		{
@@ -331,14 +331,14 @@ namespace UniverseReport
 		}
 
 		[Category("Appearance")]
-		[DefaultValue(typeof(Font), "Tahoma,15")]
+		[DefaultValue(typeof(Font), "Tahoma, 15pt, style=Bold")]
 		public Font HeaderFont 
 		{
 			get{ return headerFont;}
 			set{ headerFont = value;}
 		}
 
-		[DefaultValue( typeof(Font), "Tahoma,10")]
+		[DefaultValue( typeof(Font), "Tahoma, 9.75pt")]
 		[Category("Appearance")]
 		public Font SubHeaderFont 
 		{

@@ -259,7 +259,7 @@ namespace UniverseReport
 		/// <summary>
 		/// Font of information.
 		/// </summary>
-		[DefaultValue(typeof(System.Drawing.Font),"Tahoma,10")]
+		[DefaultValue(typeof(System.Drawing.Font),"Tahoma, 8.25pt")]
 		public Font Font
 		{
 			set

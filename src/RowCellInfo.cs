@@ -352,7 +352,7 @@ namespace UniverseReport
 		/// The textual tag that will be used to indicate that the value is a sum from the database in
 		/// any RowCell which is using this RowCellInfo as a summary.
 		/// </summary>
-		[Category("Summary"),DefaultValue("Total:")]
+		[Category("Summary"),DefaultValue("Total: ")]
 		public string SummaryText
 		{
 			set
@@ -369,7 +369,7 @@ namespace UniverseReport
 		/// The textual tag that will be used to indicate that the value is an average from the database in
 		/// any RowCell which is using this RowCellInfo as a summary.
 		/// </summary>
-		[Category("Summary"),DefaultValue("Average:")]
+		[Category("Summary"),DefaultValue("Average: ")]
 		public string AverageText
 		{
 			set
@@ -386,7 +386,7 @@ namespace UniverseReport
 		/// The textual tag that will be used to indicate that the value is a count from the database in
 		/// any RowCell which is using this RowCellInfo as a summary.
 		/// </summary>
-		[Category("Summary"),DefaultValue("Count:")]
+		[Category("Summary"),DefaultValue("Count: ")]
 		public string CountText
 		{
 			set
@@ -403,7 +403,7 @@ namespace UniverseReport
 		/// The textual tag that will be used to indicate that the value is a minimum from the database in
 		/// any RowCell which is using this RowCellInfo as a summary.
 		/// </summary>
-		[Category("Summary"),DefaultValue("Minimum:")]
+		[Category("Summary"),DefaultValue("Minimum: ")]
 		public string MinimumText
 		{
 			set
@@ -420,7 +420,7 @@ namespace UniverseReport
 		/// The textual tag that will be used to indicate that the value is a maximum from the database in
 		/// any RowCell which is using this RowCellInfo as a summary.
 		/// </summary>
-		[Category("Summary"),DefaultValue("Maximum:")]
+		[Category("Summary"),DefaultValue("Maximum: ")]
 		public string MaximumText
 		{
 			set

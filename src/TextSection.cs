@@ -133,7 +133,7 @@ namespace UniverseReport
         height = value;
       }
     }
-      [DefaultValue(typeof(Font), "Tahoma,8.25f")]
+      [DefaultValue(typeof(Font), "Tahoma, 8.25pt, style=Bold")]
     public Font Font
     {
       get
@@ -171,7 +171,7 @@ namespace UniverseReport
         backColor = value;
       }
     }
-    [DefaultValue(typeof(Color), "White")]
+    [DefaultValue(typeof(Color), "Black")]
     public Color ForeColor
     {
       get

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Data;
 using System.Drawing;
@@ -132,6 +133,21 @@ namespace UniverseReport.Tests
 			}
 			surface.Dispose();
 			File.Delete(path);
+		}
+
+		[Fact]
+		public void DesignerWritesEachSettingThatDiffersFromItsStartingValue()
+		{
+			ReportSettings settings = new Report().Settings;
+			settings.OutlineTable = false;
+			settings.PrintPageNumbers = false;
+			settings.PrintRowSeparator = false;
+			TextSection section = new TextSection("By customer", true);
+			section.ForeColor = Color.White;
+
+			foreach (string name in new[] { "OutlineTable", "PrintPageNumbers", "PrintRowSeparator" })
+				Assert.True(TypeDescriptor.GetProperties(settings)[name].ShouldSerializeValue(settings), name);
+			Assert.True(TypeDescriptor.GetProperties(section)["ForeColor"].ShouldSerializeValue(section));
 		}
 	}
 }
