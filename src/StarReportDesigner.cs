@@ -63,6 +63,7 @@ namespace UniverseReport
 					//property grid.
 
 					saveForm.ShowDialog();
+					saveForm.Dispose();
 					break;
 				case "Load Layout...":
 
@@ -71,6 +72,7 @@ namespace UniverseReport
 					//class has a reference to the instance of StarReport we are looking at in the
 					//property grid
 					loadForm.ShowDialog();
+					loadForm.Dispose();
 					break;
 				
 				case "DisplayReport":

@@ -80,9 +80,9 @@ namespace UniverseReport
 			
 			int flags = (int)state;
 			
-			// Focus overrides any mouse state, so a focused button draws the Focused frame even
-			// while it is hovered or pressed.
-			if(this.Focused)
+			// A focused button draws the Focused frame while the mouse neither hovers over it nor
+			// presses it; the hovered and pressed frames show as on any other button.
+			if(this.Focused && state == State.Normal)
 				flags = (int)State.Focused;
 
 			Rectangle myRect = this.ClientRectangle;			
@@ -162,6 +162,7 @@ namespace UniverseReport
 			SolidBrush brush = new SolidBrush(this.ForeColor);
 			g.DrawString(this.Text, this.Font, brush, txtRect, txtFormat);
 			brush.Dispose();
+			txtFormat.Dispose();
 		}
 	}
 }

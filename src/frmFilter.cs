@@ -768,12 +768,15 @@ namespace UniverseReport
       cbxChoices.Visible = true;
       string filter = lbxFilters.Items[lbxFilters.SelectedIndex].ToString();
 
-      // The row filter is cleared first so that the distinct list offered in cbxChoices comes from
-      // every row, not only the rows that survived an earlier filter.
+      // The row filter is cleared while the choices are taken, so that the distinct list offered in
+      // cbxChoices comes from every row, not only the rows that survived an earlier filter; it is
+      // put back after, so Cancel leaves the view as it was.
+      string rowFilter = table.DefaultView.RowFilter;
       table.DefaultView.RowFilter = string.Empty;
       // ToTable with distinct set to true returns one row per value of the chosen column, and that
       // table is bound as the list of choices.
       cbxChoices.DataSource = table.DefaultView.ToTable("DISTINCT", true, filter);
+      table.DefaultView.RowFilter = rowFilter;
       cbxChoices.DisplayMember = filter;
       cbxChoices.ValueMember = filter;
 
@@ -855,6 +858,9 @@ namespace UniverseReport
     {
       Utility.WaitCursor();
 
+      if (lbxFilters.SelectedIndex == -1)
+        return;
+
       string result = string.Empty;
 
       string filter = lbxFilters.Text;
@@ -868,6 +874,9 @@ namespace UniverseReport
           if (chkNumberEqual.Checked)
           {
             result = "[" + filter + "]=" + cbxChoices.Text;
+            // Select throws for a value that makes no valid condition, such as a blank or a word
+            // in a number column, so it is refused here and not stored for OK to apply.
+            table.Select(result);
             // The duplicate check compares the whole condition text, not the column name. Two
             // different conditions on the same column are both accepted, and only an identical
             // condition shows the message.
@@ -925,6 +934,7 @@ namespace UniverseReport
           if (chkDecimalEqual.Checked)
           {
             result = "[" + filter + "]=" + "'" + cbxChoices.Text.Replace("'", "''") + "'";
+            table.Select(result);
             if (!filteredColumns.Contains(result))
             {
               filteredColumns.Add(result);
@@ -955,6 +965,7 @@ namespace UniverseReport
           if (chkDateEqual.Checked)
           {
             result = "[" + filter + "]=" + "'" + cbxChoices.Text.Replace("'", "''") + "'";
+            table.Select(result);
             if (!filteredColumns.Contains(result))
             {
               filteredColumns.Add(result);
@@ -968,9 +979,10 @@ namespace UniverseReport
           {
             if (chkDateRange.Checked)
             {
-              // The dates are turned into text with DateTime's default string form, which includes
-              // the time of day. The bounds therefore carry the pickers' time as well as the date.
-              result = "[" + filter + "]>=" + "'" + dtpFrom.Value + "'" + " and [" + filter + "]<=" + "'" + dtpTo.Value + "'";
+              // The dates are turned into text with DateTime's default string form. The range is
+              // whole days: from the From day's midnight up to the midnight after the To day, so the
+              // pickers' time of day cuts off no row and From and To may be the same day.
+              result = "[" + filter + "]>=" + "'" + dtpFrom.Value.Date + "'" + " and [" + filter + "]<" + "'" + dtpTo.Value.Date.AddDays(1) + "'";
               if (!filteredColumns.Contains(result))
               {
                 filteredColumns.Add(result);
@@ -986,6 +998,11 @@ namespace UniverseReport
       catch (System.ArgumentException exception)
       {
         MessageBox.Show("Argument Exception:\n\nDetails:\n" + exception.Message, "Star Report", MessageBoxButtons.OK,
+             MessageBoxIcon.Error);
+      }
+      catch (System.Data.InvalidExpressionException exception)
+      {
+        MessageBox.Show("Invalid Filter:\n\nDetails:\n" + exception.Message, "Star Report", MessageBoxButtons.OK,
              MessageBoxIcon.Error);
       }
     }

@@ -119,10 +119,9 @@ namespace UniverseReport
 
 		private void btnShowFileDialog_Click(object sender, System.EventArgs e)
 		{
-			// The dialog's result is not checked, so whatever FileName holds when the dialog
-			// closes is copied into the box.
-			ofd.ShowDialog();
-			txtPath.Text = ofd.FileName;
+			// Only a file chosen with OK replaces the path in the box; Cancel leaves it as typed.
+			if(ofd.ShowDialog() == DialogResult.OK)
+				txtPath.Text = ofd.FileName;
 		}
 
 		private void btnLoad_Click(object sender, System.EventArgs e)

@@ -126,8 +126,8 @@ namespace UniverseReport
 
 		private void btnShowFileDialog_Click(object sender, System.EventArgs e)
 		{
-			sfd.ShowDialog();
-			txtPath.Text = sfd.FileName;
+			if(sfd.ShowDialog() == DialogResult.OK)
+				txtPath.Text = sfd.FileName;
 		}
 
 		private void btnSave_Click(object sender, System.EventArgs e)

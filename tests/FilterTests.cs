@@ -105,8 +105,9 @@ namespace UniverseReport.Tests
 					Pick(filter, "Ordered");
 					Host.Find<CheckBox>(filter, "chkDateEqual").Checked = false;
 					Host.Find<CheckBox>(filter, "chkDateRange").Checked = true;
-					Host.Find<DateTimePicker>(filter, "dtpFrom").Value = new DateTime(2026, 1, 2);
-					Host.Find<DateTimePicker>(filter, "dtpTo").Value = new DateTime(2026, 1, 6);
+					// A picked day keeps the picker's time of day.
+					Host.Find<DateTimePicker>(filter, "dtpFrom").Value = new DateTime(2026, 1, 2, 15, 30, 0);
+					Host.Find<DateTimePicker>(filter, "dtpTo").Value = new DateTime(2026, 1, 6, 9, 0, 0);
 					Host.Find<Button>(filter, "btnAddFilter").PerformClick();
 					conditions = Conditions(filter);
 					Host.Find<Button>(filter, "btnCancel").PerformClick();
@@ -120,10 +121,37 @@ namespace UniverseReport.Tests
 				Assert.Equal("[Price]='4.5'", conditions[2]);
 				Assert.Equal("[Price]>=2 and [Price]<=5", conditions[3]);
 				Assert.Equal("[Ordered]='" + new DateTime(2026, 1, 3) + "'", conditions[4]);
-				Assert.Equal("[Ordered]>='" + new DateTime(2026, 1, 2) + "' and [Ordered]<='" + new DateTime(2026, 1, 6) + "'", conditions[5]);
+				Assert.Equal("[Ordered]>='" + new DateTime(2026, 1, 2) + "' and [Ordered]<'" + new DateTime(2026, 1, 7) + "'", conditions[5]);
 				int[] rows = { 1, 4, 3, 6, 1, 5 };
 				for (int i = 0; i < conditions.Length; i++)
 					Assert.Equal(rows[i], new DataView(table, conditions[i], "", DataViewRowState.CurrentRows).Count);
+			}
+		}
+
+		[Fact]
+		public void AddFilterStoresNothingWithoutAColumnOrForAValueTheColumnCannotTake()
+		{
+			using (Host host = new Host())
+			{
+				Layout(host);
+				host.Report.GenerateReport(Host.Orders(6), PrintPageDisplay.PREVIEW);
+				Exception error = null;
+				string[] conditions = null;
+				host.OnWindow = filter =>
+				{
+					error = Record.Exception(() => Host.Find<Button>(filter, "btnAddFilter").PerformClick());
+					Add(filter, "Quantity", "chkNumberEqual", "");
+					Add(filter, "Quantity", "chkNumberEqual", "many");
+					Add(filter, "Price", "chkDecimalEqual", "");
+					conditions = Conditions(filter);
+					error = error ?? Record.Exception(() => Host.Find<Button>(filter, "btnOK").PerformClick());
+				};
+				host.Find<Button>("btnFilter").PerformClick();
+
+				Assert.Null(error);
+				Assert.Empty(conditions);
+				Assert.Equal(3, host.Messages.Count);
+				Assert.All(host.Messages, message => Assert.StartsWith("Star Report: Invalid Filter", message));
 			}
 		}
 
