@@ -1227,10 +1227,45 @@ namespace UniverseReport
 		public void LoadLayout(System.IO.Stream stream)
 		{
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			formatter.Binder = new LayoutBinder();
 			report = (Report)formatter.Deserialize(stream);
 			report.Settings.SummaryLinePen = new Pen(Color.Black,1.0f);
 			report.Settings.MyBrush = myBrush;
 			report.Settings.LinePen = linePen;
+		}
+		/// <summary>
+		/// Lets a layout file name only the types that a layout holds: this library's own, and the
+		/// values, collections, fonts, images and lookup tables they keep. Any other type is refused
+		/// before an object of it is made.
+		/// </summary>
+		private sealed class LayoutBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			private static readonly Type[] layoutTypes = {typeof(System.Collections.ObjectModel.Collection<>),
+				typeof(System.Collections.Generic.List<>), typeof(Font), typeof(Color), typeof(Bitmap),
+				typeof(RectangleF), typeof(DataTable), typeof(Version)};
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = Type.GetType(typeName + ", " + assemblyName, false);
+				if(type == null || !IsLayoutType(type))
+					throw new System.Runtime.Serialization.SerializationException("A layout holds no " + typeName + ".");
+				return type;
+			}
+
+			private static bool IsLayoutType(Type type)
+			{
+				if(type.IsArray)return IsLayoutType(type.GetElementType());
+				if(type.IsGenericType)
+				{
+					foreach(Type argument in type.GetGenericArguments())
+					{
+						if(!IsLayoutType(argument))return false;
+					}
+					type = type.GetGenericTypeDefinition();
+				}
+				return type.Assembly == typeof(StarReport).Assembly || type.IsPrimitive || type.IsEnum ||
+					Array.IndexOf(layoutTypes, type) >= 0;
+			}
 		}
 		#endregion
 

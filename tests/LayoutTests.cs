@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Data;
@@ -8,6 +9,8 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
 
@@ -76,6 +79,14 @@ namespace UniverseReport.Tests
 
 				// Saved again after the report filled its summary collections.
 				loaded.Report.SaveLayout(new MemoryStream());
+
+				// A file that holds another object is refused before that object is made.
+				MemoryStream other = new MemoryStream();
+				new BinaryFormatter().Serialize(other, new ArrayList { "Orders" });
+				other.Position = 0;
+				Report kept = loaded.Report.Report;
+				Assert.Contains("ArrayList", Assert.Throws<SerializationException>(() => loaded.Report.LoadLayout(other)).Message);
+				Assert.Same(kept, loaded.Report.Report);
 			}
 		}
 
