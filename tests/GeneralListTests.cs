@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -104,6 +105,14 @@ namespace UniverseReport.Tests
 				Assert.Single(host.Messages);
 				Assert.StartsWith("Report Error: ", host.Messages[0]);
 				Assert.Contains("Colour", host.Messages[0]);
+
+				// Printed, the same column ends the printing after its first page and one message.
+				int printed = 0;
+				host.Report.PrintDocument.PrintController = new PreviewPrintController();
+				host.Report.PrintDocument.PrintPage += (sender, e) => e.Cancel = ++printed > 3;
+				host.Report.PrintReport(Host.Orders(3), PrintPageDisplay.PRINT);
+				Assert.Equal(1, printed);
+				Assert.Equal(2, host.Messages.Count);
 			}
 		}
 

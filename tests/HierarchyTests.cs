@@ -1,4 +1,6 @@
 using System.Data;
+using System.Drawing.Printing;
+using System.Windows.Forms;
 using Xunit;
 
 namespace UniverseReport.Tests
@@ -47,6 +49,25 @@ namespace UniverseReport.Tests
 				// 60 rows of 1.5 x (1, 2, 3, 4) sum to 225.
 				Assert.Equal("225.00", price.GrandSummaryCell.RowCell.Text);
 				Assert.Empty(GeneralListTests.Totals(price));
+
+				// A field the table lacks ends the printing and the report after one message each.
+				host.Report.Report.Data.SubGroup2.RowCellInfos.Add(new RowCellInfo("Colour"));
+				int printed = 0;
+				host.Report.PrintDocument.PrintController = new PreviewPrintController();
+				host.Report.PrintDocument.PrintPage += (sender, e) => e.Cancel = ++printed > 3;
+				host.Report.PrintReport(Sorted(60), PrintPageDisplay.PRINT);
+				Assert.Equal(1, printed);
+				DataTable table = Sorted(60);
+				using (Timer rescue = new Timer())
+				{
+					// Should the report go on after the error, the column comes, so that it can end.
+					rescue.Interval = 50;
+					rescue.Tick += delegate { if (host.Messages.Count > 2 && !table.Columns.Contains("Colour")) table.Columns.Add("Colour"); };
+					rescue.Start();
+					host.Report.GenerateReport(table, PrintPageDisplay.PREVIEW);
+				}
+				Assert.Equal(2, host.Messages.Count);
+				Assert.All(host.Messages, message => Assert.Contains("Colour", message));
 			}
 		}
 	}
