@@ -6,8 +6,7 @@ namespace UniverseReport
     public class PageImageCollection:System.Collections.CollectionBase
     {
         /// <summary>
-        /// Holds the most recent PictureBox passed to Add; OnInsertComplete hands this field, not
-        /// its value argument, to the owner.
+        /// Holds the most recent PictureBox passed to Add.
         /// </summary>
         PictureBox pic;
         Display owner=null;
@@ -29,9 +28,8 @@ namespace UniverseReport
         protected override void OnInsertComplete(int index, object value)
         {
             base.OnInsertComplete (index, value);
-            // Only pages added through Add reach the viewer correctly; inserting through the
-            // indexer or IList leaves pic pointing at an earlier page.
-            owner.AddToContainer(pic);
+            // The inserted page itself reaches the viewer, however it was added.
+            owner.AddToContainer((PictureBox)value);
         }
     }
 }

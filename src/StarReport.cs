@@ -1333,6 +1333,11 @@ namespace UniverseReport
 				recordIndex = 0;
 				hasMorePages = true;
 
+				foreach(PictureBox page in display.PageImages)
+				{
+					page.Image.Dispose();
+					page.Dispose();
+				}
 				display.PageImages.Clear();
 				display.ClearImages();
 				ClearPanelControls();
@@ -1511,6 +1516,13 @@ namespace UniverseReport
 			{
 				width = 816;
 				height = 1056;
+				marginBounds_Width = 720;
+				marginBounds_Right = 768;
+				marginBounds_Bottom = 1008;
+				marginBounds_Height = 960;
+				marginBounds_Y = 49;
+				pageBounds_Width = 816;
+				pageBounds_Height = 1056;
 			}
 			Bitmap bmp = new Bitmap(width, height);
 			Graphics g = Graphics.FromImage(bmp);
@@ -1544,7 +1556,9 @@ namespace UniverseReport
 				display.PageImages.Add(freeFormPage);
 				numPages = 1;
 				AddPageButtons(this.numPages, bmp);
-				return PrintFreeForm2(table, numLines, recordIndex, yPos, g);
+				recordIndex = PrintFreeForm2(table, numLines, recordIndex, yPos, g);
+				g.Dispose();
+				return recordIndex;
 			}
 
 			if(table != null && table.DefaultView.Count == 0)
@@ -1557,6 +1571,7 @@ namespace UniverseReport
 				display.PageImages.Add(p);
 				numPages = 1;
 				AddPageButtons(this.numPages, bmp);
+				g.Dispose();
 				return 0;
 			}
 			Debug.WriteLine("Number of Lines:" + numLines.ToString());
@@ -1622,6 +1637,7 @@ namespace UniverseReport
 				p.Image = (Image)bmp;
 				display.PageImages.Add(p);
 			}			
+			g.Dispose();
 			UpdateStatusbar();	
 			return recordIndex;
 		}
@@ -2325,7 +2341,7 @@ namespace UniverseReport
 		private int PrintGeneralListReport2(DataTable table, int numLines, int recordIndex, int yPos, Graphics g)
 		{
 			int right = marginBounds_Right;
-			myBrush = new SolidBrush(report.Settings.RowSeparatorLine.Color);
+			myBrush.Color = report.Settings.RowSeparatorLine.Color;
 			linePen.Width = report.Settings.RowSeparatorLine.Thickness;
 			Rectangle rect = new Rectangle(0,0,0,0);
 
@@ -2492,10 +2508,7 @@ namespace UniverseReport
 			g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
 			g.DrawString("Page:" + currentPage.ToString(),report.Settings.SubHeaderFont,
 				this.report.Settings.MyBrush,10,10);
-			PictureBox pageBox = new PictureBox();
-			pageBox.Image = (Image)bmp;
-			display.PageImages.Add(pageBox);
-			display.ShowPage(0);
+			g.Dispose();
 
 			int yPos = e.MarginBounds.Top;
 			int x1 = e.MarginBounds.Left;
@@ -2795,7 +2808,7 @@ namespace UniverseReport
 			Graphics g = e.Graphics;
 			int left = e.MarginBounds.Left;
 			int right = e.MarginBounds.Right;
-			myBrush = new SolidBrush(report.Settings.RowSeparatorLine.Color);
+			myBrush.Color = report.Settings.RowSeparatorLine.Color;
 			linePen.Width = report.Settings.RowSeparatorLine.Thickness;
 			Rectangle rect = new Rectangle(0,0,0,0);
 
@@ -3357,7 +3370,7 @@ namespace UniverseReport
 			
 			foreach(string f in databaseFields)
 			{
-				key += datarow[f].ToString();
+				key += datarow.IsNull(f)?report.Settings.NullValue:datarow[f].ToString();
 			}
 			Debug.WriteLine("IsLastRow:" + key +":" + data);
 			if(key != data)
@@ -3547,6 +3560,7 @@ namespace UniverseReport
 			{
 				Pen blackPen = new Pen(brush, 0);
 				g.DrawRectangle(blackPen, rect.X, rect.Y, rect.Width ,rect.Height);
+				blackPen.Dispose();
 			}
 			g.DrawString(" " + cell.Text,
 				cell.Font, brush, rect, defaultStringFormat);
