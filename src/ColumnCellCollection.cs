@@ -34,7 +34,6 @@ namespace UniverseReport
 			int linesUsed = 0;
 			foreach (ColumnCell columnInfo in this)
 			{
-				linesUsed = 0;
 				linesUsed = columnInfo.RowCellInfoCollection.Count;
 				if (linesUsedInRow < linesUsed)
 					linesUsedInRow = linesUsed;

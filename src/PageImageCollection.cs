@@ -17,13 +17,12 @@ namespace UniverseReport
         public PictureBox this[int index]
         {
             get {return (PictureBox)List[index];}
-            set {List[index]=(Object)value;}
+            set {List[index]=value;}
         }
         public int Add(PictureBox value)
         {
             pic=value;
-            int index=List.Add((Object)value);
-            return index;
+            return List.Add(value);
         }
         protected override void OnInsertComplete(int index, object value)
         {

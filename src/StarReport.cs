@@ -868,7 +868,6 @@ namespace UniverseReport
 
 		public void Init()
 		{
-			report.Settings = report.Settings;
 			document.PrintPage += new PrintPageEventHandler(this.PrintPage);
 			document.QueryPageSettings	+= new QueryPageSettingsEventHandler(this.QueryPageSettings);
 			printPreview.Document = document;
@@ -1394,14 +1393,12 @@ namespace UniverseReport
 		}
 		private void PrintHeader(ref int yPos, ref int numLines, PrintPageEventArgs e)
 		{
-			Pen Home = null;
 			StringFormat format = null;
 			
 			if(report.Settings.Header == null)return;
 
 			try
 			{		
-				Home = new Pen(Brushes.Black);
 				format = new StringFormat();
 				format.Alignment = StringAlignment.Center;
 				format.LineAlignment = StringAlignment.Center;	
@@ -1416,7 +1413,6 @@ namespace UniverseReport
 			}
 			finally
 			{
-				Home.Dispose();
 				format.Dispose();
 			}
 		}
@@ -1552,7 +1548,7 @@ namespace UniverseReport
 			{
 				PictureBox freeFormPage = new PictureBox();
 				freeFormPage.Size = new Size(width, height);
-				freeFormPage.Image = (Image)bmp;
+				freeFormPage.Image = bmp;
 				display.PageImages.Add(freeFormPage);
 				numPages = 1;
 				AddPageButtons(this.numPages, bmp);
@@ -1567,7 +1563,7 @@ namespace UniverseReport
 				hasMorePages = false;
 				PictureBox p = new PictureBox();
 				p.Size = new Size(width, height);
-				p.Image = (Image)bmp;
+				p.Image = bmp;
 				display.PageImages.Add(p);
 				numPages = 1;
 				AddPageButtons(this.numPages, bmp);
@@ -1623,7 +1619,7 @@ namespace UniverseReport
 				numPages = currentPage;
 				PictureBox pb = new PictureBox();
 				pb.Size = new Size(width, height);
-				pb.Image = (Image)bmp;
+				pb.Image = bmp;
 				display.PageImages.Add(pb);
 				AddPageButtons(this.numPages, bmp);
 				currentPage = 1;
@@ -1634,7 +1630,7 @@ namespace UniverseReport
 				hasMorePages = true;
 				PictureBox p = new PictureBox();
 				p.Size = new Size(width, height);
-				p.Image = (Image)bmp;
+				p.Image = bmp;
 				display.PageImages.Add(p);
 			}			
 			g.Dispose();
@@ -1644,14 +1640,12 @@ namespace UniverseReport
 
 		private void PrintHeader2(ref int yPos, ref int numLines, Graphics g)
 		{
-			Pen Home = null;
 			StringFormat format = null;
 			
 			if(report.Settings.Header == null)return;
 
 			try
 			{		
-				Home = new Pen(Brushes.Black);
 				format = new StringFormat();
 				format.Alignment = StringAlignment.Center;
 				format.LineAlignment = StringAlignment.Center;	
@@ -1666,7 +1660,6 @@ namespace UniverseReport
 			}
 			finally
 			{
-				Home.Dispose();
 				format.Dispose();
 			}
 		}
@@ -1738,11 +1731,8 @@ namespace UniverseReport
 		}
 		private void PrintColumns2(ColumnCellCollection columns, int position, ref int yPos, ref System.Drawing.Rectangle rect, System.Drawing.SolidBrush myBrush, System.Drawing.Pen linePen, System.Drawing.Graphics g)
 		{			
-			using(System.Collections.Generic.IEnumerator<ColumnCell> enu = columns.GetEnumerator())
-				while(enu.MoveNext())
+			foreach(ColumnCell columnCell in columns)
 			{
-				ColumnCell columnCell = enu.Current;	
-		
 				columnCell.Height = report.Settings.HeaderFont.Height;
 				DrawColumn2(columnCell,position,yPos,ref rect, myBrush, linePen, g);
 				position += columnCell.Width;
@@ -1752,11 +1742,8 @@ namespace UniverseReport
 		{			
 			int position = marginBounds_Left;
 
-			using(System.Collections.Generic.IEnumerator<ColumnCell> enu = report.Data.ColumnCellCollection.GetEnumerator())
-				while(enu.MoveNext())
+			foreach(ColumnCell columnCell in report.Data.ColumnCellCollection)
 			{
-				ColumnCell columnCell = enu.Current;	
-
 				columnCell.Height = report.Settings.HeaderFont.Height;
 				DrawColumn2(columnCell,position, (int)yPos,ref rect, myBrush, linePen, g);
 				position += columnCell.Width;
@@ -1968,7 +1955,7 @@ namespace UniverseReport
 
 							SkipLine(ref yPos, ref numLines);
 							g.DrawLine(linePen, level1left + report.Data.Group.Indent,
-								(int)yPos - report.Settings.HeaderFont.Height,
+								yPos - report.Settings.HeaderFont.Height,
 								leftMargin + report.Data.Group.Indent,yPos + report.Settings.HeaderFont.Height/2);
 							g.DrawLine(linePen, level1left + report.Data.Group.Indent,
 								yPos + report.Settings.HeaderFont.Height/2,
@@ -2029,7 +2016,7 @@ namespace UniverseReport
 			{
 				if(cellInfo.FunctionType != FunctionType.None)
 				{
-					GrandSummaryCell gs = (GrandSummaryCell) cellInfo.GrandSummaryCell;
+					GrandSummaryCell gs = cellInfo.GrandSummaryCell;
 					gs.ColumnCell.Height = report.Settings.HeaderFont.Height;
 					gs.RowCell.Height = report.Settings.HeaderFont.Height;
 					switch(cellInfo.FunctionType)
@@ -2073,7 +2060,7 @@ namespace UniverseReport
 			{
 				if(cellInfo.FunctionType != FunctionType.None)
 				{
-					GrandSummaryCell gs = (GrandSummaryCell) cellInfo.GrandSummaryCell;
+					GrandSummaryCell gs = cellInfo.GrandSummaryCell;
 					gs.ColumnCell.Height = report.Settings.HeaderFont.Height;
 					gs.RowCell.Height = report.Settings.HeaderFont.Height;
 					switch(cellInfo.FunctionType)
@@ -2116,7 +2103,7 @@ namespace UniverseReport
 			{
 				if(cellInfo.FunctionType != FunctionType.None)
 				{
-					GrandSummaryCell gs = (GrandSummaryCell) cellInfo.GrandSummaryCell;
+					GrandSummaryCell gs = cellInfo.GrandSummaryCell;
 					gs.ColumnCell.Height = report.Settings.HeaderFont.Height;
 					gs.RowCell.Height = report.Settings.HeaderFont.Height;
 					switch(cellInfo.FunctionType)
@@ -2285,8 +2272,7 @@ namespace UniverseReport
 					yPos, ref rect, myBrush, g);
 				if(cellInfo.FunctionType != FunctionType.None)
 				{						
-					bool lastRow = false;
-					lastRow = IsLastRow(DataTable, recordIndex + 1, deltaText, databaseFields );
+					bool lastRow = IsLastRow(DataTable, recordIndex + 1, deltaText, databaseFields );
 					if(lastRow && !cellInfo.SuppressSummaryPrinting)
 					{							
 						yPos = yPos + report.Settings.HeaderFont.Height;
@@ -2345,7 +2331,7 @@ namespace UniverseReport
 			linePen.Width = report.Settings.RowSeparatorLine.Thickness;
 			Rectangle rect = new Rectangle(0,0,0,0);
 
-			PrintColumns2(myBrush, linePen, rect, (float)yPos, g);
+			PrintColumns2(myBrush, linePen, rect, yPos, g);
 			SkipLine(ref yPos, ref numLines);
 			Debug.WriteLine("General List NumLines:" + numLines.ToString());
 
@@ -2500,7 +2486,6 @@ namespace UniverseReport
 		#region Print
 		private int Print(DataTable table, int recordIndex, PrintPageEventArgs e)
 		{
-			Graphics pageGraphics = e.Graphics;
 			Bitmap bmp = new Bitmap(816, 1056);
 			Graphics g = Graphics.FromImage(bmp);
 			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -2553,7 +2538,7 @@ namespace UniverseReport
 			if(report.Settings.PrintTotalRecords)
 			{
 				SizeF size = e.Graphics.MeasureString(report.Settings.TotalText + ":" + table.Rows.Count.ToString(), report.Settings.SubHeaderFont);
-				pageGraphics.DrawString(report.Settings.TotalText + ":" + table.Rows.Count.ToString(), report.Settings.SubHeaderFont,  System.Drawing.Brushes.Black, e.MarginBounds.Right- (int)size.Width, yPos);
+				e.Graphics.DrawString(report.Settings.TotalText + ":" + table.Rows.Count.ToString(), report.Settings.SubHeaderFont,  System.Drawing.Brushes.Black, e.MarginBounds.Right- (int)size.Width, yPos);
 			}
 			foreach(TextSection textSection in report.Data.TextSections)
 			{
@@ -2572,7 +2557,7 @@ namespace UniverseReport
 			}
 			if(report.Settings.PrintPageNumbers)
 			{
-				pageGraphics.DrawString("[ " + currentPage.ToString() + " ]", report.Settings.SubscriptFont, System.Drawing.Brushes.Black, e.PageBounds.Width / 2, (float)e.MarginBounds.Bottom + (float)report.Settings.HeaderFont.Height);
+				e.Graphics.DrawString("[ " + currentPage.ToString() + " ]", report.Settings.SubscriptFont, System.Drawing.Brushes.Black, e.PageBounds.Width / 2, e.MarginBounds.Bottom + report.Settings.HeaderFont.Height);
 			}
 			int count = table.DefaultView.Count;
 			if(recordIndex >= count)
@@ -2600,7 +2585,6 @@ namespace UniverseReport
 		#region PrintGroup
 		private int PrintGroup(DataTable table, int numLines, int recordIndex, ref int yPos, PrintPageEventArgs e)
 		{	
-			Graphics g = e.Graphics;
 			int middle = e.MarginBounds.Left;
 			linePen.Width = report.Settings.RowSeparatorLine.Thickness;
 			Rectangle rect = new Rectangle(0,0,0,0);
@@ -2812,7 +2796,7 @@ namespace UniverseReport
 			linePen.Width = report.Settings.RowSeparatorLine.Thickness;
 			Rectangle rect = new Rectangle(0,0,0,0);
 
-			PrintColumns(myBrush, linePen,rect,(float)yPos, e);
+			PrintColumns(myBrush, linePen,rect,yPos, e);
 			SkipLine(ref yPos, ref numLines);
 			Debug.WriteLine("General List NumLines:" + numLines.ToString());
 
@@ -3049,8 +3033,7 @@ namespace UniverseReport
 					yPos, ref rect, myBrush, e);
 				if(cellInfo.FunctionType != FunctionType.None)
 				{
-					bool lastRow = false;
-					lastRow = IsLastRow(DataTable, recordIndex + 1, deltaText, databaseFields);
+					bool lastRow = IsLastRow(DataTable, recordIndex + 1, deltaText, databaseFields);
 					if(lastRow && !cellInfo.SuppressSummaryPrinting)
 					{
 						yPos = yPos + report.Settings.HeaderFont.Height;
@@ -3119,7 +3102,7 @@ namespace UniverseReport
 			{
 				if(cellInfo.FunctionType != FunctionType.None)
 				{
-					GrandSummaryCell gs = (GrandSummaryCell) cellInfo.GrandSummaryCell;
+					GrandSummaryCell gs = cellInfo.GrandSummaryCell;
 					gs.ColumnCell.Height = report.Settings.HeaderFont.Height;
 					gs.RowCell.Height = report.Settings.HeaderFont.Height;
 					switch(cellInfo.FunctionType)
@@ -3163,7 +3146,7 @@ namespace UniverseReport
 			{
 				if(cellInfo.FunctionType != FunctionType.None)
 				{
-					GrandSummaryCell gs = (GrandSummaryCell) cellInfo.GrandSummaryCell;
+					GrandSummaryCell gs = cellInfo.GrandSummaryCell;
 					gs.ColumnCell.Height = report.Settings.HeaderFont.Height;
 					gs.RowCell.Height = report.Settings.HeaderFont.Height;
 					switch(cellInfo.FunctionType)
@@ -3206,7 +3189,7 @@ namespace UniverseReport
 			{
 				if(cellInfo.FunctionType != FunctionType.None)
 				{
-					GrandSummaryCell gs = (GrandSummaryCell) cellInfo.GrandSummaryCell;
+					GrandSummaryCell gs = cellInfo.GrandSummaryCell;
 					gs.ColumnCell.Height = report.Settings.HeaderFont.Height;
 					gs.RowCell.Height = report.Settings.HeaderFont.Height;
 					switch(cellInfo.FunctionType)
