@@ -586,7 +586,7 @@ namespace UniverseReport
 			this.btnFirst.TabIndex = 3;
 			this.tt.SetToolTip(this.btnFirst, "Go to First Page");
 			this.btnFirst.UseVisualStyleBackColor = true;
-			this.btnFirst.Click += new System.EventHandler(this.btnTFirst_Click);
+			this.btnFirst.Click += new System.EventHandler(this.btnFirst_Click);
 			// 
 			// btnLast
 			// 
@@ -597,7 +597,7 @@ namespace UniverseReport
 			this.btnLast.TabIndex = 31;
 			this.tt.SetToolTip(this.btnLast, "Go to Last Page");
 			this.btnLast.UseVisualStyleBackColor = true;
-			this.btnLast.Click += new System.EventHandler(this.btnTLast_Click);
+			this.btnLast.Click += new System.EventHandler(this.btnLast_Click);
 			// 
 			// btnZoomIn
 			// 
@@ -1048,11 +1048,11 @@ namespace UniverseReport
 		{
 			PreviousPage();
 		}
-		private void btnTFirst_Click(object sender, System.EventArgs e)
+		private void btnFirst_Click(object sender, System.EventArgs e)
 		{
 			FirstPage();
 		}
-		private void btnTLast_Click(object sender, System.EventArgs e)
+		private void btnLast_Click(object sender, System.EventArgs e)
 		{
 			LastPage();
 		}
