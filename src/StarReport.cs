@@ -1842,19 +1842,19 @@ namespace UniverseReport
 					DataRow row = table.DefaultView[recordIndex].Row;
 					Debug.WriteLine("Level 1 Printing");
 					
-					string s1 = string.Empty;
+					string groupKey = string.Empty;
 					foreach(string field in databaseFields)
 					{
 						try
 						{
-							s1 += row.IsNull(field)?report.Settings.NullValue:row[field].ToString();
+							groupKey += row.IsNull(field)?report.Settings.NullValue:row[field].ToString();
 						}
 						catch(System.Exception ex)
 						{
 							throw new System.Exception("Field '" + field + "' does not exist in table\n\nDetails:\n" + ex.Message) ;
 						}
 					}
-					if(s1 != deltaText)
+					if(groupKey != deltaText)
 					{					
 						if(tempNumLines != numLines && report.Data.Group.SkipPageOnChange)
 						{
@@ -1868,7 +1868,7 @@ namespace UniverseReport
 							return recordIndex;
 
 						}
-						deltaText = s1;
+						deltaText = groupKey;
 						deltaText2 = "";
 						if(tempNumLines != numLines)
 						{
@@ -1913,7 +1913,7 @@ namespace UniverseReport
 							}
 						}
 					}
-					string s2 = string.Empty;
+					string subGroupKey = string.Empty;
 					StringCollection concatFields = new StringCollection();
 					if(databaseFields2.Count == 0)
 					{
@@ -1927,7 +1927,7 @@ namespace UniverseReport
 					{
 						foreach(string field in databaseFields2)
 						{
-							s2 += row.IsNull(field)?report.Settings.NullValue:row[field].ToString();
+							subGroupKey += row.IsNull(field)?report.Settings.NullValue:row[field].ToString();
 						}
 						foreach(string field in databaseFields)
 						{
@@ -1937,9 +1937,9 @@ namespace UniverseReport
 						{
 							concatFields.Add(field);
 						}
-						if(s2 != deltaText2)
+						if(subGroupKey != deltaText2)
 						{
-							deltaText2 = s2;						
+							deltaText2 = subGroupKey;						
 							SkipLine(ref yPos, ref numLines);						
 							PrintRowCells2(report.Data.SubGroup,
 								row,level2left,
@@ -2585,7 +2585,7 @@ namespace UniverseReport
 		#region PrintGroup
 		private int PrintGroup(DataTable table, int numLines, int recordIndex, ref int yPos, PrintPageEventArgs e)
 		{	
-			int middle = e.MarginBounds.Left;
+			int left = e.MarginBounds.Left;
 			linePen.Width = report.Settings.RowSeparatorLine.Thickness;
 			Rectangle rect = new Rectangle(0,0,0,0);
 
@@ -2625,19 +2625,19 @@ namespace UniverseReport
 					//Print level1	
 					Debug.WriteLine("Level 1 Printing");
 					
-					string s1 = string.Empty;
+					string groupKey = string.Empty;
 					foreach(string field in databaseFields)
 					{
 						try
 						{
-							s1 += row.IsNull(field)?report.Settings.NullValue:row[field].ToString();
+							groupKey += row.IsNull(field)?report.Settings.NullValue:row[field].ToString();
 						}
 						catch(System.Exception ex)
 						{
 							throw new System.Exception("Field '" + field + "' does not exist in table\n\nDetails:\n" + ex.Message) ;
 						}
 					}
-					if(s1 != deltaText)
+					if(groupKey != deltaText)
 					{					
 						if(tempNumLines != numLines && report.Data.Group.SkipPageOnChange)
 						{
@@ -2651,7 +2651,7 @@ namespace UniverseReport
 							return recordIndex;
 
 						}
-						deltaText = s1;
+						deltaText = groupKey;
 						deltaText2 = "";
 						if(tempNumLines != numLines)
 						{
@@ -2671,18 +2671,18 @@ namespace UniverseReport
 						{
 							{		
 								SkipLine(ref yPos, ref numLines);
-								e.Graphics.DrawLine(linePen, middle,
+								e.Graphics.DrawLine(linePen, left,
 									yPos - report.Settings.HeaderFont.Height,
-									middle,
+									left,
 									yPos + report.Settings.HeaderFont.Height/2);
-								e.Graphics.DrawLine(linePen, middle,
+								e.Graphics.DrawLine(linePen, left,
 									yPos + report.Settings.HeaderFont.Height/2,
-									middle + report.Data.SubGroup.Indent,
+									left + report.Data.SubGroup.Indent,
 									yPos + report.Settings.HeaderFont.Height/2);
 							
 								
 								PrintColumns(report.Data.SubGroup.Columns,
-									middle + report.Data.Group.Indent,
+									left + report.Data.Group.Indent,
 									ref yPos,ref rect,myBrush, linePen, e);
 							
 								if(report.Data.SubGroup2.RowCellInfos.Count==0)
@@ -2697,7 +2697,7 @@ namespace UniverseReport
 							}
 						}
 					}
-					string s2 = string.Empty;
+					string subGroupKey = string.Empty;
 					StringCollection concatFields = new StringCollection();
 					if(databaseFields2.Count == 0)
 					{
@@ -2710,7 +2710,7 @@ namespace UniverseReport
 					{
 						foreach(string field in databaseFields2)
 						{
-							s2 += row.IsNull(field)?report.Settings.NullValue:row[field].ToString();
+							subGroupKey += row.IsNull(field)?report.Settings.NullValue:row[field].ToString();
 						}
 						foreach(string field in databaseFields)
 						{
@@ -2720,9 +2720,9 @@ namespace UniverseReport
 						{
 							concatFields.Add(field);
 						}
-						if(s2 != deltaText2)
+						if(subGroupKey != deltaText2)
 						{
-							deltaText2 = s2;						
+							deltaText2 = subGroupKey;						
 							SkipLine(ref yPos, ref numLines);						
 							PrintRowCells(report.Data.SubGroup,
 								row,level2left,
@@ -2737,12 +2737,12 @@ namespace UniverseReport
 							}//if
 
 							SkipLine(ref yPos, ref numLines);
-							e.Graphics.DrawLine(linePen, middle + report.Data.Group.Indent,
+							e.Graphics.DrawLine(linePen, left + report.Data.Group.Indent,
 								yPos - report.Settings.HeaderFont.Height,
-								middle + report.Data.Group.Indent,yPos + report.Settings.HeaderFont.Height/2);
-							e.Graphics.DrawLine(linePen, middle + report.Data.Group.Indent,
+								left + report.Data.Group.Indent,yPos + report.Settings.HeaderFont.Height/2);
+							e.Graphics.DrawLine(linePen, left + report.Data.Group.Indent,
 								yPos + report.Settings.HeaderFont.Height/2,
-								middle + report.Data.SubGroup2.Indent,
+								left + report.Data.SubGroup2.Indent,
 								yPos + report.Settings.HeaderFont.Height/2);
 							
 							PrintColumns(report.Data.SubGroup2.Columns,
