@@ -936,9 +936,9 @@ namespace UniverseReport
 		}
 		private void UpdateStatusbar()
 		{
-			sb.Panels[0].Text = "Current Page No.: " + nePages.Value.ToString();
-			sb.Panels[1].Text = "Total Pages: " + numPages.ToString();
-			sb.Panels[2].Text = "Zoom Factor: " + cbxZoom.SelectedItem.ToString();
+			sbpCurrentPage.Text = "Current Page No.: " + nePages.Value.ToString();
+			sbpTotalPages.Text = "Total Pages: " + numPages.ToString();
+			sbpZoomFactor.Text = "Zoom Factor: " + cbxZoom.SelectedItem.ToString();
 		}
 
 		public bool ShouldSerializePrinterSettings()
@@ -1020,12 +1020,12 @@ namespace UniverseReport
 		{
 			if(pp.Zoom - .1 > 0)
 				pp.Zoom -= .1;
-			sb.Panels[2].Text = "Zoom Factor: " + ((int)(pp.Zoom * 100)).ToString();
+			sbpZoomFactor.Text = "Zoom Factor: " + ((int)(pp.Zoom * 100)).ToString();
 		}
 		private void btnZoomIn_Click(object sender, System.EventArgs e)
 		{
 			pp.Zoom += .1;
-			sb.Panels[2].Text = "Zoom Factor: " + ((int)(pp.Zoom * 100)).ToString();
+			sbpZoomFactor.Text = "Zoom Factor: " + ((int)(pp.Zoom * 100)).ToString();
 		}
 		private void InitNumPagesControl()
 		{
