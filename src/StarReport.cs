@@ -126,7 +126,7 @@ namespace UniverseReport
 		private string reportName = string.Empty;
 		private Report report = new Report();
 		private int recordIndex = 0;
-		private int x = 8;
+		private int pageButtonX = 8;
 		#endregion
 
 		#region public
@@ -3274,7 +3274,7 @@ namespace UniverseReport
 					ThemedButton tb = new ThemedButton();
 					tb.Size = new Size(56,72);
 					tb.Image = this.btnSample.Image;
-					tb.Location = new Point(x,y);
+					tb.Location = new Point(pageButtonX,y);
 					tb.Text = "Page: " + i.ToString();
 					tb.Tag = i;
 					tb.TextAlign = ContentAlignment.TopCenter;
