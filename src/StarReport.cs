@@ -3541,9 +3541,9 @@ namespace UniverseReport
 			
 			if(cell.Outline)
 			{
-				Pen blackPen = new Pen(brush, 0);
-				g.DrawRectangle(blackPen, rect.X, rect.Y, rect.Width ,rect.Height);
-				blackPen.Dispose();
+				Pen outlinePen = new Pen(brush, 0);
+				g.DrawRectangle(outlinePen, rect.X, rect.Y, rect.Width ,rect.Height);
+				outlinePen.Dispose();
 			}
 			g.DrawString(" " + cell.Text,
 				cell.Font, brush, rect, defaultStringFormat);
